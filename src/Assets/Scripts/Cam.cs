@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Cam : MonoBehaviour {
+    public GameObject lid;
+
+   	void Update () {
+        this.transform.rotation = lid.transform.rotation;  
+	}
+}
