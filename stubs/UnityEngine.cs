@@ -133,8 +133,7 @@ public class Camera : MonoBehaviour {
 public class AudioClip { public string name; }
 public class AudioSource {
     public AudioClip clip;
-    public bool isPlaying;
-    public void Play() => isPlaying = true;
+    public void Play() { }
 }
 public class Light { public float range; }
 public class ParticleSystem {
