@@ -1,7 +1,5 @@
 // Does the Unity player's part and no more: builds the level "stage", runs a frame
 // for each input line, "NAME Y" or "NAME Y down", and prints what the screen shows.
-using System;
-using System.IO;
 using UnityEngine;
 
 public class Program {

@@ -1,8 +1,5 @@
 // A plain stand-in for the Unity engine, with nothing drawn: the members that the scripts call, and frames run by the example.
-using System;
 using System.Collections;
-using System.Collections.Generic;
-using System.IO;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using N = System.Numerics;

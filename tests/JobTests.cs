@@ -3,10 +3,10 @@ using UnityEngine;
 using Xunit;
 
 public class JobTests {
-    const string Open = "Lid 0 down\nLid 9 down\nLid 9\n", Strike = "FlintWheel 9 down\nFlintWheel 0 down\n";
+    const string Open = "Lid 0 down\nLid 5 down\nLid 9 down\nLid 9\n", Strike = "FlintWheel 9 down\nFlintWheel 0 down\n";
 
     static string[] Play(string lines, bool bottomCaseOpen = false) {
-        Status.IsLidOpen = Application.quitting = false;
+        Application.quitting = false;
         Status.IsBottomCaseOpen = bottomCaseOpen;
         StringWriter output = new();
         Program.Run(new StringReader("none 0\n" + lines), output);
@@ -17,7 +17,7 @@ public class JobTests {
     public void LidOpensAndShutsOnDragUpOnly() {
         string[] s = Play(Open + Open);
         Assert.StartsWith("lid open 7 zippo_open", s[2]);
-        Assert.StartsWith("lid shut 16 zippo_close", s[5]);
+        Assert.StartsWith("lid shut 21 zippo_close", s[6]);
         Assert.StartsWith("lid shut 0 none", Play("none 9\nLid 9 down\nLid 0 down")[3]);
         Assert.StartsWith("lid shut 0 none", Play(Open, true)[2]);
     }
@@ -25,10 +25,10 @@ public class JobTests {
     [Fact]
     public void StrikeGivesSparksForAFifthOfASecondAndAFlameWhileLidIsOpen() {
         string[] s = Play(Open + Strike + new string('.', 12).Replace(".", "none 0\n") + Open);
-        Assert.Contains("sparks on | fire on | light 10", s[5]);
-        Assert.Contains("sparks on", s[16]);
-        Assert.Contains("sparks off | fire on | light 10", s[17]);
-        Assert.Contains("fire off | light 0", s[19]);
+        Assert.Contains("sparks on | fire on | light 10", s[6]);
+        Assert.Contains("sparks on", s[17]);
+        Assert.Contains("sparks off | fire on | light 10", s[18]);
+        Assert.Contains("fire off | light 0", s[20]);
         Assert.Contains("sparks on | fire off | light 0", Play(Strike)[2]);
         Assert.Contains("sparks off", Play("FlintWheel 0 down\nFlintWheel 9 down")[2]);
     }
@@ -44,8 +44,8 @@ public class JobTests {
     [Fact]
     public void ResetBuildsTheStageAgainAndQuitEndsTheRun() {
         string[] s = Play("Up 0 down\nUp 0 down\nLid 9 down\nReset 9\nQuit 9 down\nQuit 9\nnone 9");
-        Assert.StartsWith("lid open 0 none", s[4]);
-        Assert.EndsWith("camera 0.0 0.0 -10.0", s[4]);
+        Assert.StartsWith("lid shut 0 none", s[5]);
+        Assert.EndsWith("camera 0.0 0.0 -10.0", s[5]);
         Assert.Equal(8, s.Length);
     }
 

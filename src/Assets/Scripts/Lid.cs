@@ -6,11 +6,13 @@ public class Lid : MonoBehaviour {
     private AudioClip zippoClose;
 
     private float openRotate = 140f;
+    private bool isToggled = false;
 
 	// Use this for initialization
 	void Start () {
         zippoOpen = Resources.Load("Sounds/zippo_open") as AudioClip;
         zippoClose = Resources.Load("Sounds/zippo_close") as AudioClip;
+        Status.IsLidOpen = false;
 	}
 	
 	// Update is called once per frame
@@ -24,7 +26,8 @@ public class Lid : MonoBehaviour {
             if(hitGameObject != null && hitGameObject.tag == "Lid") {
                 float rotateVol = Input.GetAxis("Mouse Y");
 
-                if(rotateVol > 0) {
+                if(rotateVol > 0 && !isToggled) {
+                    isToggled = true;
                     if(!Status.IsLidOpen) {
                         Status.IsLidOpen = true;
                         this.audio.clip = zippoOpen;
@@ -36,6 +39,8 @@ public class Lid : MonoBehaviour {
                     }
                 }
             }
+        } else {
+            isToggled = false;
         }
         
         if(Status.IsLidOpen) {
