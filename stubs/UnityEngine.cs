@@ -106,7 +106,7 @@ public class Transform {
 
     public void RotateAround(Vector3 point, Vector3 axis, float degrees) {
         N.Quaternion turn = N.Quaternion.CreateFromAxisAngle(axis, degrees * Quaternion.Radians);
-        position = (N.Vector3)point + N.Vector3.Transform((N.Vector3)position - point, turn);
+        position = point + N.Vector3.Transform((N.Vector3)position - point, turn);
         rotation = turn * rotation;
     }
 }
