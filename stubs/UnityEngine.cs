@@ -172,12 +172,12 @@ public static class Application {
     }
 
     public static void Frame() {
+        if (next != null) Load(next);
         MonoBehaviour[] all = behaviours.ToArray();
         foreach (MonoBehaviour b in all) if (!b.started) { b.started = true; b.Call("Start"); }
         foreach (MonoBehaviour b in all) b.Call("Update");
         foreach (MonoBehaviour b in all) b.Call("OnGUI");
         foreach (var w in waiting.ToArray()) if (frame >= w.due) { waiting.Remove(w); Resume(w.routine); }
         frame++;
-        if (next != null) Load(next);
     }
 }
